@@ -113,7 +113,6 @@ namespace IconConverter
                 if (Image.IsAlphaPixelFormat(mImageBox.Image.PixelFormat))
                 {
                     //Set the Mask based on the alpha channel                    
-                    Pen tWhitePen = new Pen(Color.White);
 
                     Point tStartPoint = new Point();
                     Point tEndPoint = new Point();
@@ -136,14 +135,14 @@ namespace IconConverter
                             else if (tStartPoint.Y != -1)
                             {//Not transparent
                                 tEndPoint.Y = y;
-                                tMaskGraphics.DrawLine(tWhitePen, tStartPoint, tEndPoint);
+                                tMaskGraphics.FillRectangle(Brushes.White, x, tStartPoint.Y, 1, tEndPoint.Y - tStartPoint.Y);
                                 tStartPoint.Y = -1;
                             }
                         }
                         if (tStartPoint.Y != -1)
                         {//End the Line at the bottom of the image
-                            tEndPoint.Y = tMask.Height - 1;
-                            tMaskGraphics.DrawLine(tWhitePen, tStartPoint, tEndPoint);
+                            tEndPoint.Y = tMask.Height;
+                            tMaskGraphics.FillRectangle(Brushes.White, x, tStartPoint.Y, 1, tEndPoint.Y - tStartPoint.Y);
                         }
                     }
                 }
@@ -611,7 +610,6 @@ namespace IconConverter
             Bitmap tMask = new Bitmap(mImageBox.Image.Width, mImageBox.Image.Height);
             Graphics tMaskGraphics = Graphics.FromImage(tMask);
             tMaskGraphics.Clear(Color.Black);
-            Pen tWhitePen = new Pen(Color.White);
 
             Point tStartPoint = new Point();
             Point tEndPoint = new Point();
@@ -658,7 +656,7 @@ namespace IconConverter
                     {//The color changed
 
                         tEndPoint.Y = y;
-                        tMaskGraphics.DrawLine(tWhitePen, tStartPoint, tEndPoint);
+                        tMaskGraphics.FillRectangle(Brushes.White, x, tStartPoint.Y, 1, tEndPoint.Y - tStartPoint.Y);
                         tStartPoint.Y = -1;
                     }
 
@@ -668,8 +666,8 @@ namespace IconConverter
                 // closed here.
                 if (tStartPoint.Y != -1)
                 {//End the Line at the bottom of the image
-                    tEndPoint.Y = tMask.Height - 1;
-                    tMaskGraphics.DrawLine(tWhitePen, tStartPoint, tEndPoint);
+                    tEndPoint.Y = tMask.Height;
+                    tMaskGraphics.FillRectangle(Brushes.White, x, tStartPoint.Y, 1, tEndPoint.Y - tStartPoint.Y);
                 }
             }
             
