@@ -110,13 +110,15 @@ namespace IconConverter.Tests
         /// </summary>
         protected static void Mouse(ImageBox box, string evt, int x, int y, MouseButtons button = MouseButtons.Left)
         {
-            Call(box, evt, new MouseEventArgs(button, 1, screen(box, "X", x), screen(box, "Y", y), 0));
+            Call(box, evt, new MouseEventArgs(button, 1, (ToScreen(box, "X", x) + ToScreen(box, "X", x + 1)) / 2, (ToScreen(box, "Y", y) + ToScreen(box, "Y", y + 1)) / 2, 0));
         }
 
-        static int screen(ImageBox box, string axis, int value)
+        /// <summary>
+        /// Where the edge of an image pixel is shown in a box.
+        /// </summary>
+        protected static int ToScreen(ImageBox box, string axis, int value)
         {
-            MethodInfo tConvert = typeof(ImageBox).GetMethod("convertImage" + axis + "ToScreen", Private);
-            return ((int)tConvert.Invoke(box, new object[] { value }) + (int)tConvert.Invoke(box, new object[] { value + 1 })) / 2;
+            return (int)typeof(ImageBox).GetMethod("convertImage" + axis + "ToScreen", Private).Invoke(box, new object[] { value });
         }
 
         protected static void Click(ImageBox box, int x, int y, MouseButtons button = MouseButtons.Left)
