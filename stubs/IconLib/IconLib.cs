@@ -73,34 +73,28 @@ namespace System.Drawing.IconLib
             if (tBase < 0)
                 return;
 
+            // Directory entries are sorted by ID, so every RT_ICON (3) is read before the
+            // RT_GROUP_ICON (14) entries that list them.
             Dictionary<int, IconImage> tImages = new Dictionary<int, IconImage>();
             foreach (KeyValuePair<int, int> tType in entries(file, tBase, tBase))
-            {
-                if (tType.Key != 3) // RT_ICON
-                    continue;
-                foreach (KeyValuePair<int, int> tImage in entries(file, tBase, tType.Value))
-                    foreach (KeyValuePair<int, int> tLanguage in entries(file, tBase, tImage.Value))
-                        tImages[tImage.Key] = IconImage.read(file, BitConverter.ToInt32(file, tLanguage.Value) + tDelta, BitConverter.ToInt32(file, tLanguage.Value + 4));
-            }
-            foreach (KeyValuePair<int, int> tType in entries(file, tBase, tBase))
-            {
-                if (tType.Key != 14) // RT_GROUP_ICON
-                    continue;
-                foreach (KeyValuePair<int, int> tGroup in entries(file, tBase, tType.Value))
-                    foreach (KeyValuePair<int, int> tLanguage in entries(file, tBase, tGroup.Value))
+                foreach (KeyValuePair<int, int> tName in entries(file, tBase, tType.Value))
+                    foreach (KeyValuePair<int, int> tLanguage in entries(file, tBase, tName.Value))
                     {
                         int tData = BitConverter.ToInt32(file, tLanguage.Value) + tDelta;
-                        SingleIcon tIcon = new SingleIcon(tGroup.Key.ToString());
-                        for (int i = 0; i < BitConverter.ToUInt16(file, tData + 4); i++)
+                        if (tType.Key == 3)
+                            tImages[tName.Key] = IconImage.read(file, tData, BitConverter.ToInt32(file, tLanguage.Value + 4));
+                        else if (tType.Key == 14)
                         {
-                            IconImage tImage;
-                            if (tImages.TryGetValue(BitConverter.ToUInt16(file, tData + 6 + 14 * i + 12), out tImage))
-                                tIcon.Add(tImage);
+                            SingleIcon tIcon = new SingleIcon(tName.Key.ToString());
+                            for (int i = 0; i < BitConverter.ToUInt16(file, tData + 4); i++)
+                            {
+                                IconImage tImage;
+                                if (tImages.TryGetValue(BitConverter.ToUInt16(file, tData + 6 + 14 * i + 12), out tImage))
+                                    tIcon.Add(tImage);
+                            }
+                            Add(tIcon);
                         }
-                        Add(tIcon);
-                        break;
                     }
-            }
         }
 
         /// <summary>
