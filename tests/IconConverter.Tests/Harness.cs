@@ -72,10 +72,8 @@ namespace IconConverter.Tests
             Timer tTimer = new Timer { Interval = 50 };
             tTimer.Tick += (s, e) =>
             {
-                foreach (Form tDialog in Application.OpenForms.Cast<Form>().Where(f => f != Form).ToList())
+                foreach (Form tDialog in Application.OpenForms.Cast<Form>().Where(f => !(f is TopLevel)).ToList())
                 {
-                    if (tDialog is TopLevel)
-                        continue;
                     FieldInfo tText = tDialog.GetType().GetField("msgbox_text", Private);
                     if (tText != null)
                     {
