@@ -101,6 +101,9 @@ namespace IconConverter
                     myImage = null;
                     myDisplayedRange = new Rectangle();
                     mySelectedRange = new Rectangle();
+                    using (Graphics g = Graphics.FromImage(myDisplayedImage))
+                        g.Clear(BackColor);
+                    Refresh();
                 }
                 else
                 {
@@ -285,7 +288,8 @@ namespace IconConverter
                     // zoomed in enough to draw individul pixels.
                     for (int x = Math.Max(myDisplayedRange.Left, 0); x < Math.Min(myDisplayedRange.Right, myImage.Width); x++)
                         for (int y = Math.Max(myDisplayedRange.Top, 0); y < Math.Min(myDisplayedRange.Bottom, myImage.Height); y++)
-                            g.FillRectangle(new SolidBrush(myImage.GetPixel(x, y)), convertImageXToScreen(x), convertImageYToScreen(y), scaleWidthToScreen(1), scaleHeightToScreen(1));
+                            using (SolidBrush pixelBrush = new SolidBrush(myImage.GetPixel(x, y)))
+                                g.FillRectangle(pixelBrush, convertImageXToScreen(x), convertImageYToScreen(y), scaleWidthToScreen(1), scaleHeightToScreen(1));
 
                     // The pixel fill above is clamped to the image, because zooming in near an
                     // edge can push the range to negative X or Y. The grid lines are drawn for
@@ -300,6 +304,7 @@ namespace IconConverter
 
                 if (mySelectedRange.Width > 0)
                     g.DrawRectangle(boxPen, convertImageXToScreen(mySelectedRange.Left), convertImageYToScreen(mySelectedRange.Top), scaleWidthToScreen(mySelectedRange.Width), scaleHeightToScreen(mySelectedRange.Height));
+                g.Dispose();
 
                 // The buffer is only copied to the screen in onPaint, so a repaint must be forced
                 // after every redraw.
@@ -464,8 +469,9 @@ namespace IconConverter
                 case DisplayMode.Zoom:
                     if (mySelectedRange.Width > 0)
                     {
-                        // A double click zooms straight to the current selection.
-                        myDisplayedRange = mySelectedRange;
+                        // A double click zooms straight to the part of the current selection
+                        // that lies in the image.
+                        myDisplayedRange = Rectangle.Intersect(mySelectedRange, new Rectangle(0, 0, myImage.Width, myImage.Height));
                         drawImage();
 
                         if (OnDisplayChanged != null)
@@ -484,14 +490,15 @@ namespace IconConverter
             {
                 case DisplayMode.Zoom:
                     // The check keeps width and height at 1 or more after halving. The new
-                    // half-size range is centred on the clicked pixel. For range 0,0,64,64 clicked
-                    // at 40, X = 40 - 16 = 24 and width 32, covering 24 to 55.
+                    // half-size range is centred on the clicked pixel, but ends no later than the
+                    // image. For range 0,0,64,64 clicked at 40, X = 40 - 16 = 24 and width 32,
+                    // covering 24 to 55.
                     if (e.Button == MouseButtons.Left && myDisplayedRange.Width > 1 && myDisplayedRange.Height > 1)
                     {
                         int newStartX = imageX - myDisplayedRange.Width / 4;
                         int newStartY = imageY - myDisplayedRange.Height / 4;
-                        myDisplayedRange.X = newStartX;
-                        myDisplayedRange.Y = newStartY;
+                        myDisplayedRange.X = Math.Min(newStartX, myImage.Width - myDisplayedRange.Width / 2);
+                        myDisplayedRange.Y = Math.Min(newStartY, myImage.Height - myDisplayedRange.Height / 2);
                         myDisplayedRange.Width /= 2;
                         myDisplayedRange.Height /= 2;
                         drawImage();
@@ -510,8 +517,8 @@ namespace IconConverter
                         int newStartY = imageY - myDisplayedRange.Height;
                         myDisplayedRange.X = Math.Max(newStartX, 0);
                         myDisplayedRange.Y = Math.Max(newStartY, 0);
-                        myDisplayedRange.Width *= 2;
-                        myDisplayedRange.Height *= 2;
+                        myDisplayedRange.Width = Math.Min(myDisplayedRange.Width * 2, myImage.Width);
+                        myDisplayedRange.Height = Math.Min(myDisplayedRange.Height * 2, myImage.Height);
 
                         // Pulls the range back so it ends at the image edge. For width 32 doubled
                         // to 64 on a 64-wide image starting at 28, X becomes 0.
@@ -571,7 +578,7 @@ namespace IconConverter
 
                     // A right click in Normal mode drops the selection and shows the whole image
                     // again.
-                    if (e.Button == MouseButtons.Right)
+                    if (e.Button == MouseButtons.Right && myImage != null)
                     {
                         mySelectedRange = new Rectangle();
 
@@ -598,6 +605,8 @@ namespace IconConverter
         {
             // The buffer must match the control size, and screenWidth and screenHeight depend on
             // it, so everything is redrawn.
+            if (myDisplayedImage != null)
+                myDisplayedImage.Dispose();
             myDisplayedImage = new Bitmap(Width, Height);
             drawImage();
         }

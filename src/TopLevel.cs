@@ -248,6 +248,7 @@ namespace IconConverter
             Graphics tImageGraphics = Graphics.FromImage(tImage);
             tImageGraphics.InterpolationMode = tInterpolMode;
             tImageGraphics.DrawImage(mImageBox.Image, new Rectangle(0, 0, size, size), mImageBox.SelectedRegion, GraphicsUnit.Pixel);
+            tImageGraphics.Dispose();
 
             //The alpha channel
             Bitmap tScaledTransparent = new Bitmap(size, size);
@@ -256,6 +257,7 @@ namespace IconConverter
             // The mask is scaled with the same mode and region as the image, so each mask pixel
             // lines up with its image pixel.
             tTransGraphics.DrawImage(mTransparentBox.Image, new Rectangle(0, 0, size, size), mTransparentBox.SelectedRegion, GraphicsUnit.Pixel);
+            tTransGraphics.Dispose();
 
             //The AND mask
             Bitmap tAndMask = new Bitmap(size, size, PixelFormat.Format1bppIndexed);
@@ -289,6 +291,7 @@ namespace IconConverter
                 }
             }
             tAndMask.UnlockBits(tData);
+            tScaledTransparent.Dispose();
 
             iconEx.Add(tImage, tAndMask);
             if (size == 256)
@@ -313,6 +316,18 @@ namespace IconConverter
             {
                 Cursor.Current = Cursors.WaitCursor;
 
+                // Read before the sizes are cleared, so a file that isn't an icon changes nothing.
+                MultiIcon tIcon = new MultiIcon();
+                try
+                {
+                    tIcon.Load(tDialog.FileName);
+                }
+                catch (Exception)
+                {
+                    MessageBox.Show("File format not recognized.", "Error loading Icon", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
+                }
+
                 // All sizes are cleared, then re-ticked below for each image width found in the
                 // file. Widths outside 16–256 tick nothing.
                 m16Check.Checked = false;
@@ -322,8 +337,6 @@ namespace IconConverter
                 m128Check.Checked = false;
                 m256Check.Checked = false;
 
-                MultiIcon tIcon = new MultiIcon();
-                tIcon.Load(tDialog.FileName);
                 //Find the Biggest Icon
                 IconImage tMax = null;
                 int tMaxWidth = 0;
@@ -425,7 +438,17 @@ namespace IconConverter
 
 
 
-                tInnerImage.Save(tDialog.FileName);
+                // The format follows the chosen extension. GDI+ has no icon encoder, so .ico and any
+                // other name get PNG data.
+                ImageFormat tFormat = ImageFormat.Png;
+                switch (System.IO.Path.GetExtension(tDialog.FileName).ToLower())
+                {
+                    case ".jpg": tFormat = ImageFormat.Jpeg; break;
+                    case ".gif": tFormat = ImageFormat.Gif; break;
+                    case ".tiff": tFormat = ImageFormat.Tiff; break;
+                    case ".bmp": tFormat = ImageFormat.Bmp; break;
+                }
+                tInnerImage.Save(tDialog.FileName, tFormat);
                 mInstructionText.Text = ourDefaultInstruction;
                 Cursor.Current = Cursors.Default;
             }            
@@ -717,6 +740,7 @@ namespace IconConverter
             // Nearest neighbour keeps single mask pixels as crisp blocks when the selection is
             // scaled to the preview.
             tPreviewGraphics.DrawImage(mTransparentBox.Image, new Rectangle(0, 0, mTransparencyPreview.Width, mTransparencyPreview.Height), mTransparentBox.SelectedRegion, GraphicsUnit.Pixel);
+            tPreviewGraphics.Dispose();
         }
 
         /// <summary>
@@ -730,6 +754,7 @@ namespace IconConverter
             tPreviewGraphics.Clear(BackColor);
             // The selection is stretched to fill the preview, whatever its aspect ratio.
             tPreviewGraphics.DrawImage(mImageBox.Image, new Rectangle(0, 0, mIconPreview.Width, mIconPreview.Height), mImageBox.SelectedRegion, GraphicsUnit.Pixel);
+            tPreviewGraphics.Dispose();
         }
         #endregion
 

@@ -78,11 +78,17 @@ namespace IconConverter.Tests
         }
 
         [Fact]
-        public void LoadsTheIconOfAProgramAndRefusesAProgramWithout()
+        public void LoadsTheIconOfAProgramAndRefusesFilesWithout()
         {
             Assert.Null(Dialog("mIconOpenBtn", Assembly.GetExecutingAssembly().Location));
             Assert.True(Get<CheckBox>("m32Check").Checked);
             Assert.Equal(32, ImageBox.Image.Width);
+
+            // A file that is no icon leaves the ticked sizes alone.
+            string tFile = Path.Combine(Dir, "text.ico");
+            File.WriteAllText(tFile, "no icon at all");
+            Assert.Equal("File format not recognized.", Dialog("mIconOpenBtn", tFile));
+            Assert.True(Get<CheckBox>("m32Check").Checked);
 
             Assert.Equal("Icon file didn't contain any image.", Dialog("mIconOpenBtn", typeof(TopLevel).Assembly.Location));
         }

@@ -23,6 +23,11 @@ namespace IconConverter.Tests
             Assert.Null(Dialog("mImgSaveBtn", tFile));
             using (Bitmap tSaved = new Bitmap(tFile))
                 Assert.Equal("1,1 4,5", Where(tSaved, c => c.A == 0));
+
+            // The format follows the extension.
+            tFile = Path.Combine(Dir, "saved.bmp");
+            Assert.Null(Dialog("mImgSaveBtn", tFile));
+            Assert.Equal("BM", File.ReadAllText(tFile).Substring(0, 2));
         }
 
         [Fact]
@@ -38,11 +43,28 @@ namespace IconConverter.Tests
             Click(ImageBox, 50, 50, MouseButtons.Right);
             Assert.Equal(new Rectangle(32, 32, 32, 32), ImageBox.DisplayedRegion);
             Assert.Equal(ImageBox.DisplayedRegion, MaskBox.DisplayedRegion);
+            // Zoomed in at the corner, the range ends at the image's edge.
+            Click(ImageBox, 63, 63);
+            Assert.Equal(new Rectangle(48, 48, 16, 16), ImageBox.DisplayedRegion);
 
             ImageBox.SelectedRegion = new Rectangle(40, 36, 8, 8);
             Mouse(ImageBox, "OnMouseDoubleClick", 44, 40);
             Assert.Equal(new Rectangle(40, 36, 8, 8), ImageBox.DisplayedRegion);
             Assert.Equal(ImageBox.DisplayedRegion, MaskBox.DisplayedRegion);
+
+            // Only the part of a selection inside the image is zoomed to.
+            ImageBox.SelectedRegion = new Rectangle(56, 36, 16, 16);
+            Mouse(ImageBox, "OnMouseDoubleClick", 44, 40);
+            Assert.Equal(new Rectangle(56, 36, 8, 16), ImageBox.DisplayedRegion);
+
+            // Zooming out of halved odd sizes ends at the whole image.
+            Load(Picture(50, 50, (x, y) => Color.Red));
+            Press("mZoomBtn");
+            for (int i = 0; i < 3; i++)
+                Click(ImageBox, 25, 25);
+            for (int i = 0; i < 4; i++)
+                Click(ImageBox, 25, 25, MouseButtons.Right);
+            Assert.Equal(new Rectangle(0, 0, 50, 50), ImageBox.DisplayedRegion);
         }
 
         [Fact]
@@ -109,6 +131,10 @@ namespace IconConverter.Tests
         [Fact]
         public void RightClickInNormalModeShowsTheWholeImageWithNoSelection()
         {
+            // With no image there is nothing to show.
+            ImageBox.Mode = ImageBox.DisplayMode.Normal;
+            Call(ImageBox, "OnMouseClick", new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0));
+
             load64();
             Press("mZoomBtn");
             Click(ImageBox, 40, 40);
