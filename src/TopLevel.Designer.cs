@@ -48,7 +48,7 @@ namespace IconConverter
             this.mZoomBtn = new System.Windows.Forms.Button();
             this.mImgOpenBtn = new System.Windows.Forms.Button();
             this.groupBox3 = new System.Windows.Forms.GroupBox();
-            this.button1 = new System.Windows.Forms.Button();
+            this.mHotPointBtn = new System.Windows.Forms.Button();
             this.label3 = new System.Windows.Forms.Label();
             this.mTransparencyPreview = new System.Windows.Forms.PictureBox();
             this.mIconOpenBtn = new System.Windows.Forms.Button();
@@ -273,7 +273,7 @@ namespace IconConverter
             // groupBox3
             // 
             this.groupBox3.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-            this.groupBox3.Controls.Add(this.button1);
+            this.groupBox3.Controls.Add(this.mHotPointBtn);
             this.groupBox3.Controls.Add(this.label3);
             this.groupBox3.Controls.Add(this.mTransparencyPreview);
             this.groupBox3.Controls.Add(this.mIconOpenBtn);
@@ -289,17 +289,17 @@ namespace IconConverter
             this.groupBox3.TabStop = false;
             this.groupBox3.Text = "Icon";
             // 
-            // button1
+            // mHotPointBtn
             // 
-            this.button1.BackgroundImage = global::IconConverter.Properties.Resources.cross;
-            this.button1.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
-            this.button1.Location = new System.Drawing.Point(0, 102);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(36, 36);
-            this.button1.TabIndex = 22;
-            this.toolTip1.SetToolTip(this.button1, "Set the HotPoint for a cursor");
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.setHotpoint);
+            this.mHotPointBtn.BackgroundImage = global::IconConverter.Properties.Resources.cross;
+            this.mHotPointBtn.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
+            this.mHotPointBtn.Location = new System.Drawing.Point(0, 102);
+            this.mHotPointBtn.Name = "mHotPointBtn";
+            this.mHotPointBtn.Size = new System.Drawing.Size(36, 36);
+            this.mHotPointBtn.TabIndex = 22;
+            this.toolTip1.SetToolTip(this.mHotPointBtn, "Set the HotPoint for a cursor");
+            this.mHotPointBtn.UseVisualStyleBackColor = true;
+            this.mHotPointBtn.Click += new System.EventHandler(this.setHotpoint);
             // 
             // label3
             // 
@@ -598,7 +598,7 @@ namespace IconConverter
         private GroupBox mInstructionBox;
         private TextBox mInstructionText;
         private CheckBox m48Check;
-        private Button button1;
+        private Button mHotPointBtn;
         #endregion
     }
 }

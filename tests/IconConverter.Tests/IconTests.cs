@@ -55,7 +55,7 @@ namespace IconConverter.Tests
         [Fact]
         public void SavesACursorWithTheHotSpotPickedOnThePreview()
         {
-            Press("button1");
+            Press("mHotPointBtn");
             Call(Get<PictureBox>("mIconPreview"), "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 32, 96, 0));
             byte[] tCursor = File.ReadAllBytes(saveIcon("a.cur", 16, 32));
 

@@ -9,7 +9,7 @@ namespace IconConverter.Tests
         [Fact]
         public void MainWindowOpensWithItsImagesAndWelcome()
         {
-            foreach (string tButton in new[] { "mImgOpenBtn", "mImgSaveBtn", "mZoomBtn", "mFreeSelBtn", "mFixedSelBtn", "mDrawTransBtn", "mSelTransBtn", "mIconOpenBtn", "mIconSaveBtn", "button1" })
+            foreach (string tButton in new[] { "mImgOpenBtn", "mImgSaveBtn", "mZoomBtn", "mFreeSelBtn", "mFixedSelBtn", "mDrawTransBtn", "mSelTransBtn", "mIconOpenBtn", "mIconSaveBtn", "mHotPointBtn" })
                 Assert.NotNull(Get<Button>(tButton).BackgroundImage);
             Assert.Equal(new Size(32, 32), Form.Icon.Size);
             Assert.Equal("Welcome to IconConverter. To begin, load an icon or image", Instruction);
