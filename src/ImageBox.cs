@@ -255,8 +255,8 @@ namespace IconConverter
         private int scaleHeightToScreen(int imageHeight) { return imageHeight * screenHeight() / myDisplayedRange.Height;  }
 
         // convert screen measurement to image measurement
-        private int scaleWidthFromScreen(int imageWidth)  {  return imageWidth * myDisplayedRange.Width / screenWidth(); }
-        private int scaleHeightFromScreen(int imageHeight){  return imageHeight * myDisplayedRange.Height / screenHeight(); }
+        private int scaleWidthFromScreen(int widthOnScreen)  {  return widthOnScreen * myDisplayedRange.Width / screenWidth(); }
+        private int scaleHeightFromScreen(int heightOnScreen){  return heightOnScreen * myDisplayedRange.Height / screenHeight(); }
 
 
         // draw the image to the displayed image

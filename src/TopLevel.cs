@@ -179,25 +179,25 @@ namespace IconConverter
                 // Every size goes into one SingleIcon at index 0. The cursor path saves that same
                 // entry.
                 tMultiIcon.Add("mainIcon");
-                SingleIcon tIconEx = tMultiIcon["mainIcon"];
+                SingleIcon tSingleIcon = tMultiIcon["mainIcon"];
                 tMultiIcon.SelectedIndex = 0;
 
                 if (m16Check.Checked)
-                    addIcon(tIconEx, 16);
+                    addIcon(tSingleIcon, 16);
                 if (m32Check.Checked)
-                    addIcon(tIconEx, 32);
+                    addIcon(tSingleIcon, 32);
                 if (m48Check.Checked)
-                    addIcon(tIconEx, 48);
+                    addIcon(tSingleIcon, 48);
                 if (m64Check.Checked)
-                    addIcon(tIconEx, 64);
+                    addIcon(tSingleIcon, 64);
                 if (m128Check.Checked)
-                    addIcon(tIconEx, 128);
+                    addIcon(tSingleIcon, 128);
                 if (m256Check.Checked)
-                    addIcon(tIconEx, 256);
+                    addIcon(tSingleIcon, 256);
 
                 // The sizes are checked after building the icon, so with no size ticked nothing is
                 // written.
-                if (tIconEx.Count == 0)
+                if (tSingleIcon.Count == 0)
                 {//There are no icons in our icon. Warn the user
 
                     MessageBox.Show("You must select at least one icon size", "Can't save icon.", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -223,9 +223,9 @@ namespace IconConverter
         /// <summary>
         /// Add an icon to our collection of icons
         /// </summary>
-        /// <param name="iconEx">The collection of icons</param>
+        /// <param name="singleIcon">The collection of icons</param>
         /// <param name="size">The size to add</param>
-        unsafe private void addIcon(SingleIcon iconEx, int size)
+        unsafe private void addIcon(SingleIcon singleIcon, int size)
         {
             InterpolationMode tInterpolMode = InterpolationMode.NearestNeighbor;
             // Shrinking the selection uses bicubic smoothing. Equal or larger sizes use nearest
@@ -262,7 +262,7 @@ namespace IconConverter
             //The AND mask
             Bitmap tAndMask = new Bitmap(size, size, PixelFormat.Format1bppIndexed);
             BitmapData tData = tAndMask.LockBits(new Rectangle(0, 0, size, size), ImageLockMode.WriteOnly, PixelFormat.Format1bppIndexed);
-            byte* tDSW = (byte*)tData.Scan0.ToPointer();
+            byte* tMaskBytes = (byte*)tData.Scan0.ToPointer();
             for (int x = 0; x < tAndMask.Width; x++)
             {
                 byte mask = (byte)(0x80 >> (x & 0x7));
@@ -282,21 +282,21 @@ namespace IconConverter
                             tImage.SetPixel(x, y, Color.FromArgb(0, tImage.GetPixel(x, y)));
                         // A set bit in the AND mask marks the pixel transparent. This follows the
                         // white-is-transparent rule of the mask image.
-                        tDSW[i] |= mask;
+                        tMaskBytes[i] |= mask;
                     }
-                    else if ((tDSW[i] & mask) != 0)
+                    else if ((tMaskBytes[i] & mask) != 0)
                     {//Bit is set but pixel isn't transparent
-                        tDSW[i] &= (byte)(mask ^ 0xff);
+                        tMaskBytes[i] &= (byte)(mask ^ 0xff);
                     }
                 }
             }
             tAndMask.UnlockBits(tData);
             tScaledTransparent.Dispose();
 
-            iconEx.Add(tImage, tAndMask);
+            singleIcon.Add(tImage, tAndMask);
             if (size == 256)
             {
-                iconEx[iconEx.Count - 1].IconImageFormat = IconImageFormat.PNG;
+                singleIcon[singleIcon.Count - 1].IconImageFormat = IconImageFormat.PNG;
             }
         }
 
@@ -340,9 +340,9 @@ namespace IconConverter
                 //Find the Biggest Icon
                 IconImage tMax = null;
                 int tMaxWidth = 0;
-                foreach (SingleIcon tIconEx in tIcon)
+                foreach (SingleIcon tSingleIcon in tIcon)
                 {
-                    foreach (IconImage tIconImage in tIconEx)
+                    foreach (IconImage tIconImage in tSingleIcon)
                     {
                         if (tIconImage.Size.Width == 16)
                             m16Check.Checked = true;
