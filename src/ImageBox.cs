@@ -210,8 +210,8 @@ namespace IconConverter
             // The displayed range is fitted inside the control with its aspect kept; a range wider
             // than the control's shape fills the width. For a 100x50 range in a 300x300 control
             // this gives 300 here and 150 from screenHeight.
-            double selectedAspect = ((double)myDisplayedRange.Width) / ((double)myDisplayedRange.Height);
-            double canvasAspect = ((double)this.Width) / ((double)this.Height);
+            double selectedAspect = (double)myDisplayedRange.Width / myDisplayedRange.Height;
+            double canvasAspect = (double)this.Width / this.Height;
 
             if (selectedAspect >= canvasAspect)
                 return this.Width;
@@ -222,8 +222,8 @@ namespace IconConverter
         // find the lowest height that does not exceed the imageBox height
         private int screenHeight()
         {
-            double selectedAspect = ((double)myDisplayedRange.Width) / ((double)myDisplayedRange.Height);
-            double canvasAspect = ((double)this.Width) / ((double)this.Height);
+            double selectedAspect = (double)myDisplayedRange.Width / myDisplayedRange.Height;
+            double canvasAspect = (double)this.Width / this.Height;
 
             if (selectedAspect >= canvasAspect)
                 return (int)(this.Width / selectedAspect);

@@ -114,35 +114,29 @@ namespace IconConverter
                 {
                     //Set the Mask based on the alpha channel                    
 
-                    Point tStartPoint = new Point();
-                    Point tEndPoint = new Point();
+                    int tStartY;
                     // Same column run scan as setTransparancyColor, but a pixel matches only when
                     // its alpha is 0.
                     for (int x = 0; x < tMask.Width; x++)
                     {
-                        tStartPoint.X = x;
-                        tEndPoint.X = x;
-                        tStartPoint.Y = -1;
-                        tEndPoint.Y = -1;
+                        tStartY = -1;
                         for (int y = 0; y < tMask.Height; y++)
                         {
                             if (mImageBox.Image.GetPixel(x, y).A == 0)
                             {//Pixel is transparent
-                                if (tStartPoint.Y == -1)//No Current Line, start one
-                                    tStartPoint.Y = y;
+                                if (tStartY == -1)//No Current Line, start one
+                                    tStartY = y;
                                 //else, extend the line
                             }
-                            else if (tStartPoint.Y != -1)
+                            else if (tStartY != -1)
                             {//Not transparent
-                                tEndPoint.Y = y;
-                                tMaskGraphics.FillRectangle(Brushes.White, x, tStartPoint.Y, 1, tEndPoint.Y - tStartPoint.Y);
-                                tStartPoint.Y = -1;
+                                tMaskGraphics.FillRectangle(Brushes.White, x, tStartY, 1, y - tStartY);
+                                tStartY = -1;
                             }
                         }
-                        if (tStartPoint.Y != -1)
+                        if (tStartY != -1)
                         {//End the Line at the bottom of the image
-                            tEndPoint.Y = tMask.Height;
-                            tMaskGraphics.FillRectangle(Brushes.White, x, tStartPoint.Y, 1, tEndPoint.Y - tStartPoint.Y);
+                            tMaskGraphics.FillRectangle(Brushes.White, x, tStartY, 1, tMask.Height - tStartY);
                         }
                     }
                 }
@@ -396,7 +390,7 @@ namespace IconConverter
                 drawIconPreview();
                 drawTransparencyPreview();
 
-                mInstructionText.Text = "Image Loaded. You may select a portion of the image with the freeform selection tool or by selecting an icon size and using the rectangle selection tool. You may also edit the transparency mask with the brush or dropper tool. Finally; select the icon size(s), or cursor size, and save.";
+                mInstructionText.Text = "Image Loaded. " + ourDefaultInstruction;
 
                 Cursor.Current = Cursors.Default;
             }
@@ -634,19 +628,15 @@ namespace IconConverter
             Graphics tMaskGraphics = Graphics.FromImage(tMask);
             tMaskGraphics.Clear(Color.Black);
 
-            Point tStartPoint = new Point();
-            Point tEndPoint = new Point();
+            int tStartY;
 
             bool tMatch = false;
 
             // Each column is scanned top to bottom, and each run of matching pixels is drawn as
-            // one vertical white line. A Y of -1 means no run is open.
+            // one vertical white line. A start of -1 means no run is open.
             for (int x = 0; x < tMask.Width; x++)
             {
-                tStartPoint.X = x;
-                tEndPoint.X = x;
-                tStartPoint.Y = -1;
-                tEndPoint.Y = -1;
+                tStartY = -1;
                 for (int y = 0; y < tMask.Height; y++)
                 {
                     Color tPixelColor = mImageBox.Image.GetPixel(x, y);
@@ -671,26 +661,24 @@ namespace IconConverter
 
                     if (tMatch)
                     {
-                        if (tStartPoint.Y == -1)//No Current Line, start one
-                            tStartPoint.Y = y;
+                        if (tStartY == -1)//No Current Line, start one
+                            tStartY = y;
                         //else, extend the line
                     }
-                    else if (tStartPoint.Y != -1)
+                    else if (tStartY != -1)
                     {//The color changed
 
-                        tEndPoint.Y = y;
-                        tMaskGraphics.FillRectangle(Brushes.White, x, tStartPoint.Y, 1, tEndPoint.Y - tStartPoint.Y);
-                        tStartPoint.Y = -1;
+                        tMaskGraphics.FillRectangle(Brushes.White, x, tStartY, 1, y - tStartY);
+                        tStartY = -1;
                     }
 
 
                 }
                 // A run that reaches the last row has no non-matching pixel to close it, so it is
                 // closed here.
-                if (tStartPoint.Y != -1)
+                if (tStartY != -1)
                 {//End the Line at the bottom of the image
-                    tEndPoint.Y = tMask.Height;
-                    tMaskGraphics.FillRectangle(Brushes.White, x, tStartPoint.Y, 1, tEndPoint.Y - tStartPoint.Y);
+                    tMaskGraphics.FillRectangle(Brushes.White, x, tStartY, 1, tMask.Height - tStartY);
                 }
             }
             
