@@ -483,6 +483,10 @@ namespace IconConverter
 
         private void onClick(object sender, MouseEventArgs e)
         {
+            // With no image the displayed range is empty and there is no pixel to map a click to.
+            if (myImage == null)
+                return;
+
             int imageX = convertScreenXToImage(mouseDownPoint.X);
             int imageY = convertScreenYToImage(mouseDownPoint.Y);
 
