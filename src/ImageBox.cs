@@ -582,7 +582,7 @@ namespace IconConverter
 
                     // A right click in Normal mode drops the selection and shows the whole image
                     // again.
-                    if (e.Button == MouseButtons.Right && myImage != null)
+                    if (e.Button == MouseButtons.Right)
                     {
                         mySelectedRange = new Rectangle();
 
